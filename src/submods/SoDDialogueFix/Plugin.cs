@@ -6,7 +6,7 @@ using HarmonyLib;
 
 namespace SoDDialogueFix;
 
-[BepInPlugin("alnotra.sod.dialoguefix", "Missing Dialogue Fix", "1.0.0")]
+[BepInPlugin("alnotra.sod.dialoguefix", "Missing Dialogue Fix", VER)]
 public sealed class Plugin : BasePlugin
 {
     public const string VER = "1.0.0";
