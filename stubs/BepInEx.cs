@@ -1,4 +1,5 @@
 // Plain stand-in for BepInEx 6 (IL2CPP), the plugin's host, with HarmonyX's PatchAll(Type) handed on to Lib.Harmony.
+using System;
 using System.Reflection;
 
 namespace BepInEx

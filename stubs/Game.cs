@@ -1,4 +1,5 @@
 // Plain stand-in for the game Shadows of Doubt (Unity, IL2CPP): only what Plugin.cs touches.
+using System;
 using UnityEngine;
 
 namespace UnityEngine
