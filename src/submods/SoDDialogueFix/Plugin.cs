@@ -10,18 +10,18 @@ namespace SoDDialogueFix;
 public sealed class Plugin : BasePlugin
 {
     public const string VER = "1.0.0";
-    internal static ManualLogSource L = null!;
+    internal static ManualLogSource Logger = null!;
     internal static ConfigEntry<bool> FixBlank = null!;
 
     public override void Load()
     {
-        L = Log;
+        Logger = Log;
         FixBlank = Config.Bind("Dialogue", "ShowInvisibleText", true,
             "Shows the words in speech bubbles that would otherwise be an empty box.");
 
         new Harmony("alnotra.sod.dialoguefix").PatchAll(typeof(Patches));
 
-        L.LogInfo($"Missing Dialogue Fix {VER} loaded");
+        Logger.LogInfo($"Missing Dialogue Fix {VER} loaded");
     }
 }
 
@@ -54,7 +54,7 @@ internal static class Patches
                 told++;
                 string who = "-";
                 try { who = __instance.speechController?.actor?.name ?? "-"; } catch { }
-                Plugin.L.LogInfo($"[DIALOGUE] text made visible ({fixedCount} so far) for '{who}': '{__instance.actualString}'");
+                Plugin.Logger.LogInfo($"[DIALOGUE] text made visible ({fixedCount} so far) for '{who}': '{__instance.actualString}'");
             }
         }
         catch { }
@@ -74,7 +74,7 @@ internal static class Patches
         {
             if (color.a >= 0.05f || colours >= 15) return;
             colours++;
-            Plugin.L.LogInfo($"[DIALOGUE] line asked for with see-through colour {color}: {dictionary}/{speechEntryRef}");
+            Plugin.Logger.LogInfo($"[DIALOGUE] line asked for with see-through colour {color}: {dictionary}/{speechEntryRef}");
         }
         catch { }
     }
